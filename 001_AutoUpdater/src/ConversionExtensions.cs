@@ -28,11 +28,11 @@ namespace AutoUpdater
 
         /// <summary>
         /// A zero divisor returns the value unchanged, which avoids division by zero for Default.
-        /// The float overload keeps the fraction: 2500f with Kilo gives 2.5.
+        /// Every overload divides as floating point and keeps the fraction: 2500 with Kilo gives 2.5.
         /// </summary>
-        public static float ToUnit(this int value, Unit unit) => Divisor(unit) == 0 ? value : value / Divisor(unit);
-        public static float ToUnit(this uint value, Unit unit) => Divisor(unit) == 0 ? value : value / (uint)Divisor(unit);
+        public static float ToUnit(this int value, Unit unit) => Divisor(unit) == 0 ? value : value / (float)Divisor(unit);
+        public static float ToUnit(this uint value, Unit unit) => Divisor(unit) == 0 ? value : value / (float)Divisor(unit);
         public static float ToUnit(this float value, Unit unit) => Divisor(unit) == 0 ? value : value / Divisor(unit);
-        public static float ToUnit(this long value, Unit unit) => Divisor(unit) == 0 ? value : value / Divisor(unit);
+        public static float ToUnit(this long value, Unit unit) => Divisor(unit) == 0 ? value : value / (float)Divisor(unit);
     }
 }
