@@ -49,6 +49,8 @@ namespace Tests
             Zipper.Unzip(scene.Server.UpdateFilepath, scene.Launcher.InstallFolder);
 
             Assert.Equal(new[] { "launching" }, await Run(scene));
+            scene.Launcher.AutoLaunchGame = false;
+            Assert.Empty(await Run(scene));
         }
 
         [Fact]
@@ -84,8 +86,8 @@ namespace Tests
                 Assert.Null(await client.GetRemoteVersion());
 
                 scene.Server.Authenticator = new CredentialsAuthenticator();
-                client.Authenticator = null;
-                Assert.Equal("1.1", await client.GetRemoteVersion());
+                client.Authenticator = new ExampleAuthenticator();
+                Assert.Null(await client.GetRemoteVersion());
             }
             finally
             {

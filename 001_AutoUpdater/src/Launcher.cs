@@ -32,9 +32,9 @@ namespace AutoUpdater
         public UnityEvent OnLaunchingGame;
 
         /// <summary>
-        /// Flow: fetch remote version, read local version, then either launch directly or download,
-        /// install and optionally launch. Each failure logs an error, raises OnLauncherFailed and
-        /// returns early.
+        /// Flow: fetch remote version, read local version, then either optionally launch directly or
+        /// download, install and optionally launch; AutoLaunchGame decides both launches. Each failure
+        /// logs an error, raises OnLauncherFailed and returns early.
         /// </summary>
         public async Task Run()
         {
@@ -75,8 +75,11 @@ namespace AutoUpdater
             // the file triggers a reinstall.
             if (localVersion != null && string.Equals(localVersion, remoteVersion, StringComparison.Ordinal))
             {
-                OnLaunchingGame?.Invoke();
-                await LaunchGame();
+                if (AutoLaunchGame)
+                {
+                    OnLaunchingGame?.Invoke();
+                    await LaunchGame();
+                }
             }
             else
             {
