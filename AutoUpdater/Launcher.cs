@@ -43,7 +43,7 @@ namespace AutoUpdater
             // A null remote version aborts before any local file is touched.
             if (remoteVersion == null)
             {
-                string m = Messages.LauncherFailed($"Failed to get the latest version.");
+                string m = Messages.LauncherFailed("Failed to get the latest version.");
                 Logger.Error(m);
                 OnLauncherFailed?.Invoke(m);
                 return;

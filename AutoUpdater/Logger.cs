@@ -11,7 +11,7 @@ namespace AutoUpdater
         /// </summary>
         public static void Info(string message, [CallerFilePath] string file = "", [CallerLineNumber] int line = -1)
         {
-            Debug.Log($"{message}");
+            Debug.Log(message);
         }
 
         /// <summary>

@@ -6,8 +6,8 @@ namespace AutoUpdater.Authentication {
 			return Task.FromResult((string.Empty, string.Empty));
 		}
 
-		public override async Task<bool> OnServerAuthenticate(string username, string password) {
-			return await Task.FromResult(false);
+		public override Task<bool> OnServerAuthenticate(string username, string password) {
+			return Task.FromResult(false);
 		}
 	}
 }
